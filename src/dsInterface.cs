@@ -35,13 +35,15 @@ namespace AlroVik{
 					|| System.Text.Encoding.ASCII.GetString(wave, 8, 4) != "WAVE"){
 					return "The file is not a RIFF/WAVE file.";
 				}
-				int format = 0, bytesPerSecond = 0, dataBytes = 0;
+				int format = 0, bytesPerSecond = 0, bits = 0, dataStart = 0, dataBytes = 0;
 				for(int pos = 12; pos + 8 <= wave.Length; pos += 8 + BitConverter.ToInt32(wave, pos + 4)){
 					string chunk = System.Text.Encoding.ASCII.GetString(wave, pos, 4);
-					if(chunk == "fmt " && pos + 16 <= wave.Length){
+					if(chunk == "fmt " && pos + 24 <= wave.Length){
 						format = BitConverter.ToInt16(wave, pos + 8);
 						bytesPerSecond = BitConverter.ToInt32(wave, pos + 16);
+						bits = BitConverter.ToInt16(wave, pos + 22);
 					}else if(chunk == "data"){
+						dataStart = pos + 8;
 						dataBytes = Math.Min(BitConverter.ToInt32(wave, pos + 4), wave.Length - pos - 8);
 						break;
 					}
@@ -52,7 +54,16 @@ namespace AlroVik{
 				if(dataBytes <= 0){
 					return "The file holds no sound data, it is too small.";
 				}
-				SoundPlayer player = new SoundPlayer(new MemoryStream(wave));
+				// Mono's player stops up to one ALSA period (at most half a second) short of the end,
+				// so the player gets the data followed by a second of silence.
+				byte[] sound = new byte[dataStart + dataBytes + bytesPerSecond];
+				Array.Copy(wave, sound, dataStart + dataBytes);
+				for(int a = dataStart + dataBytes; a < sound.Length; a++){
+					sound[a] = (byte)(bits == 8 ? 128 : 0);
+				}
+				BitConverter.GetBytes(sound.Length - 8).CopyTo(sound, 4);
+				BitConverter.GetBytes(dataBytes + bytesPerSecond).CopyTo(sound, dataStart - 4);
+				SoundPlayer player = new SoundPlayer(new MemoryStream(sound));
 				player.Load();
 				players[slot] = player;
 				lengths[slot] = (float)dataBytes / bytesPerSecond;

@@ -133,11 +133,11 @@ namespace AlroVik.Tests
 			return Directory.GetFiles(folder, "played.raw*").Any(f => File.ReadAllBytes(f).Contains(fill));
 		}
 
-		// Loads a new WAV of two seconds through Add Sample and returns its slot.
-		static int load(byte fill)
+		// Loads a new WAV, of two seconds unless told, through Add Sample and returns its slot.
+		static int load(byte fill, int dataBytes = 16000)
 		{
 			var samples = show<frmSamples>();
-			string file = wav("s" + files++ + ".wav", 16000, 8000, fill);
+			string file = wav("s" + files++ + ".wav", dataBytes, 8000, fill);
 			chooseFile(samples, "loadSamples", file, "cmbAdd");
 			samples.Close();
 			return Array.IndexOf(dsInterface.sampleLocations, file);
@@ -498,7 +498,7 @@ namespace AlroVik.Tests
 		[Fact]
 		public void assignedKeyPlaysItsSampleWhicheverControlHasFocus()
 		{
-			int slot = load(15);
+			int slot = load(15, 40);
 			assign(slot, Keys.F9);
 			var form = show<frmLaydown>();
 			key(find<TrackBar>(form, "trkPosition"), Keys.F9);

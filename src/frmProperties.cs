@@ -71,14 +71,11 @@ namespace AlroVik
 			// 
 			// txtLocation
 			// 
-			this.txtLocation.BackColor = System.Drawing.Color.Black;
-			this.txtLocation.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.txtLocation.ForeColor = System.Drawing.Color.White;
 			this.txtLocation.Location = new System.Drawing.Point(8, 32);
 			this.txtLocation.Name = "txtLocation";
 			this.txtLocation.ReadOnly = true;
 			this.txtLocation.Size = new System.Drawing.Size(312, 20);
-			this.txtLocation.TabIndex = 1;
+			this.txtLocation.TabIndex = 3;
 			// 
 			// lblKey
 			// 
@@ -90,14 +87,11 @@ namespace AlroVik
 			// 
 			// txtKey
 			// 
-			this.txtKey.BackColor = System.Drawing.Color.Black;
-			this.txtKey.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.txtKey.ForeColor = System.Drawing.Color.White;
 			this.txtKey.Location = new System.Drawing.Point(48, 64);
 			this.txtKey.Name = "txtKey";
 			this.txtKey.ReadOnly = true;
 			this.txtKey.Size = new System.Drawing.Size(96, 20);
-			this.txtKey.TabIndex = 3;
+			this.txtKey.TabIndex = 1;
 			this.txtKey.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtKey_KeyDown);
 			// 
 			// cmbDone

@@ -190,7 +190,11 @@ namespace AlroVik.Tests
 			int slot = Array.IndexOf(dsInterface.sampleLocations, "");
 			string text = Path.Combine(folder, "text.wav");
 			File.WriteAllText(text, "not a wave");
-			foreach (string bad in new[] { text, wav("empty.wav", 0, 8000, 0) })
+			string floats = wav("float.wav", 800, 8000, 0);
+			byte[] header = File.ReadAllBytes(floats);
+			header[20] = 3;
+			File.WriteAllBytes(floats, header);
+			foreach (string bad in new[] { text, floats, wav("empty.wav", 0, 8000, 0) })
 			{
 				string seen = chooseFile(samples, "loadSamples", bad, "cmbAdd").Last();
 				Assert.StartsWith("Sample " + (slot + 1) + " was not loaded ::", seen);

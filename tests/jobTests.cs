@@ -147,10 +147,15 @@ namespace AlroVik.Tests
 		static frmLaydown laydown(int slot)
 		{
 			var form = show<frmLaydown>();
-			var rows = find<VScrollBar>(form, "sampleScroll");
-			rows.Value = slot;
-			raise(rows, "Scroll", new ScrollEventArgs(ScrollEventType.ThumbPosition, slot));
+			scrollRows(form, slot);
 			return form;
+		}
+
+		static void scrollRows(Form form, int value)
+		{
+			var rows = find<VScrollBar>(form, "sampleScroll");
+			rows.Value = value;
+			raise(rows, "Scroll", new ScrollEventArgs(ScrollEventType.ThumbPosition, value));
 		}
 
 		static Label block(Form form, int index)
@@ -477,15 +482,12 @@ namespace AlroVik.Tests
 			var form = laydown(slot);
 			Label added = addBlock(form);
 			int index = globalSettings.inActionPlays - 1;
-			var rows = find<VScrollBar>(form, "sampleScroll");
-			rows.Value = slot + 1;
-			raise(rows, "Scroll", new ScrollEventArgs(ScrollEventType.SmallIncrement, slot + 1));
+			scrollRows(form, slot + 1);
 			Assert.Equal((slot + 2).ToString(), find<Button>(form, "cmbSample1").Text);
 			Assert.Equal((slot + 6).ToString(), find<Button>(form, "cmbSample5").Text);
 			Assert.True(added.IsDisposed);
 			Assert.Empty(form.Controls.Find("play" + index, true));
-			rows.Value = slot;
-			raise(rows, "Scroll", new ScrollEventArgs(ScrollEventType.SmallDecrement, slot));
+			scrollRows(form, slot);
 			Assert.Equal(new System.Drawing.Point(200, 32), block(form, index).Location);
 			form.Close();
 		}
@@ -527,9 +529,7 @@ namespace AlroVik.Tests
 			Assert.Equal(new System.Drawing.Point(300, slot == value ? 32 : 80), block(form, count).Location);
 			Assert.Equal(slot, layOut.getSample(count));
 			Assert.Equal(230, layOut.getTick(count));
-			var rows = find<VScrollBar>(form, "sampleScroll");
-			rows.Value = slot + 1;
-			raise(rows, "Scroll", new ScrollEventArgs(ScrollEventType.SmallIncrement, slot + 1));
+			scrollRows(form, slot + 1);
 			key(record, Keys.F10);
 			Assert.Equal(500, block(form, count + 1).Top);
 			record.PerformClick();

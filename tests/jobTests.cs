@@ -209,6 +209,8 @@ namespace AlroVik.Tests
 			string good = wav("add.wav", 800, 8000, 1);
 			chooseFile(samples, "loadSamples", good, "cmbAdd");
 			Assert.Equal(good, dsInterface.sampleLocations[slot]);
+			TextBox row = all(samples).OfType<TextBox>().Single(t => t.Text == good);
+			Assert.True(find<Button>(samples, row.Name.Replace("txtLocation", "cmbSettings")).Visible);
 			samples.Close();
 		}
 

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Media;
 
 namespace AlroVik{
@@ -9,21 +10,13 @@ namespace AlroVik{
 	/// </summary>
 	public class dsInterface{
 		// An empty string marks a free slot.
-		public static string[] sampleLocations = newLocations();
+		public static string[] sampleLocations = Enumerable.Repeat("", 256).ToArray();
 		// The highest slot loaded so far.
 		public static int loadedSamples = 0;
 		private static SoundPlayer[] players = new SoundPlayer[256];
 		private static float[] lengths = new float[256];
 		// The key value assigned to each slot, 0 for none.
 		private static int[] sampleKeys = new int[256];
-
-		private static string[] newLocations(){
-			string[] locations = new string[256];
-			for(int a = 0; a < 256; a++){
-				locations[a] = "";
-			}
-			return locations;
-		}
 
 		/// <summary>
 		/// Loads a RIFF/WAVE PCM file into the slot. Returns "" or the reason it was refused.

@@ -178,14 +178,24 @@ namespace AlroVik.Tests
 		[Fact]
 		public void startOpensBothWindows()
 		{
-			var samples = show<frmSamples>();
-			var laydown = show<frmLaydown>();
-			Assert.Equal("Load Samples", samples.Text);
-			Assert.Equal("Lay Down", laydown.Text);
-			Assert.NotNull(find<PictureBox>(samples, "picDone").Image);
-			Assert.NotNull(find<Button>(laydown, "cmbPlay").BackgroundImage);
-			samples.Close();
-			laydown.Close();
+			var titles = new List<string>();
+			var images = new Dictionary<string, System.Drawing.Image>();
+			var timer = new System.Windows.Forms.Timer { Interval = 500 };
+			timer.Tick += (s, e) =>
+			{
+				timer.Stop();
+				foreach (Form f in new ArrayList(Application.OpenForms))
+				{
+					titles.Add(f.Text);
+					foreach (Control c in all(f)) images[c.Name] = c is PictureBox ? ((PictureBox)c).Image : c.BackgroundImage;
+					f.Close();
+				}
+			};
+			timer.Start();
+			typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+			Assert.Equal(new[] { "Lay Down", "Load Samples" }, titles.OrderBy(t => t));
+			foreach (string name in new[] { "picDone", "cmbAdd", "groupBoxManage", "cmbSample5", "cmbPlay", "cmbDone" })
+				Assert.NotNull(images[name]);
 		}
 
 		[Fact]

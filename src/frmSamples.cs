@@ -895,63 +895,62 @@ namespace AlroVik
 					else
 					{
 						//sets a textbox to the location of the sample
-						if(txtLocation1.Text == "") 
+						if(fIndexCntr == sampleScroll.Value) 
 						{
-							// Fills the first row whose text is empty, top down, whichever slot
-							// number that row is labelled with.
+							// Fills the row labelled with this slot's number.
 							txtLocation1.Text = dsInterface.sampleLocations[fIndexCntr];
 							cmbSettings1.Visible = true;
 						}
 						else
-							if(txtLocation2.Text == "") 
+							if(fIndexCntr == sampleScroll.Value + 1) 
 							{
 								txtLocation2.Text = dsInterface.sampleLocations[fIndexCntr];
 								cmbSettings2.Visible = true;
 							}
 							else
-								if(txtLocation3.Text == "") 
+								if(fIndexCntr == sampleScroll.Value + 2) 
 								{
 									txtLocation3.Text = dsInterface.sampleLocations[fIndexCntr];
 									cmbSettings3.Visible = true;
 								}
 								else
-									if(txtLocation4.Text == "") 
+									if(fIndexCntr == sampleScroll.Value + 3) 
 									{
 										txtLocation4.Text = dsInterface.sampleLocations[fIndexCntr];
 										cmbSettings4.Visible = true;
 									}
 									else
-										if(txtLocation5.Text == "") 
+										if(fIndexCntr == sampleScroll.Value + 4) 
 										{
 											txtLocation5.Text = dsInterface.sampleLocations[fIndexCntr];
 											cmbSettings5.Visible = true;
 										}
 										else
-											if(txtLocation6.Text == "") 
+											if(fIndexCntr == sampleScroll.Value + 5) 
 											{
 												txtLocation6.Text = dsInterface.sampleLocations[fIndexCntr];
 												cmbSettings6.Visible = true;
 											}
 											else
-												if(txtLocation7.Text == "") 
+												if(fIndexCntr == sampleScroll.Value + 6) 
 												{
 													txtLocation7.Text = dsInterface.sampleLocations[fIndexCntr];
 													cmbSettings7.Visible = true;
 												}
 												else
-													if(txtLocation8.Text == "") 
+													if(fIndexCntr == sampleScroll.Value + 7) 
 													{
 														txtLocation8.Text = dsInterface.sampleLocations[fIndexCntr];
 														cmbSettings8.Visible = true;
 													}
 													else
-														if(txtLocation9.Text == "") 
+														if(fIndexCntr == sampleScroll.Value + 8) 
 														{
 															txtLocation9.Text = dsInterface.sampleLocations[fIndexCntr];
 															cmbSettings9.Visible = true;
 														}
 														else
-															if(txtLocation10.Text == "") 
+															if(fIndexCntr == sampleScroll.Value + 9) 
 															{
 																txtLocation10.Text = dsInterface.sampleLocations[fIndexCntr];
 																cmbSettings10.Visible = true;
@@ -962,9 +961,10 @@ namespace AlroVik
 																try
 																{
 																// Setting the value runs ValueChanged, which redraws
-																// the rows with the new slot in row 1. No event is
-																// raised if the bar is already at that value.
-																sampleScroll.Value = fIndexCntr;
+																// the rows with the new slot in row 1, or in a lower
+																// row for the last ten slots, which the bar cannot
+																// scroll past.
+																sampleScroll.Value = Math.Min(fIndexCntr, sampleScroll.Maximum - sampleScroll.LargeChange + 1);
 																}
 																catch 
 																{

@@ -221,6 +221,12 @@ namespace AlroVik.Tests
 			Assert.Equal(good, dsInterface.sampleLocations[slot]);
 			TextBox row = all(samples).OfType<TextBox>().Single(t => t.Text == good);
 			Assert.True(find<Button>(samples, row.Name.Replace("txtLocation", "cmbSettings")).Visible);
+			// Scrolled down past the next free slot, the path shows in the row numbered with that slot.
+			find<VScrollBar>(samples, "sampleScroll").Value = slot + 2;
+			string next = wav("add2.wav", 800, 8000, 1);
+			chooseFile(samples, "loadSamples", next, "cmbAdd");
+			row = all(samples).OfType<TextBox>().Single(t => t.Text == next);
+			Assert.Equal((slot + 2).ToString(), find<Label>(samples, row.Name.Replace("txtLocation", "lblNo")).Text);
 			samples.Close();
 		}
 

@@ -529,7 +529,7 @@ namespace AlroVik{
             for (int a = 0; a < globalSettings.inActionPlays; a++){
                 // Blocks on the starting position are fired here because the first timer callback
                 // already moves one step past it.
-                if ((layOut.getTick(a) == (playTick - trackPosition))){
+                if ((layOut.getTick(a) == playTick)){
                     dsInterface.play(layOut.getSample(a));
                 }
             }
@@ -541,7 +541,7 @@ namespace AlroVik{
             timerDelegate = new System.Threading.TimerCallback(goGo);
             // The due time of 0 makes the first callback fire at once. Then it fires every tick
             // milliseconds, and each callback advances the play head by one pixel. Callbacks run
-            // on a thread-pool thread.
+            // on a thread-pool thread, and goGo hands each step on to the form's thread.
             stateTimer = new System.Threading.Timer(timerDelegate, autoEvent, 0, tick);
             timerDefined = true;
 
@@ -553,22 +553,32 @@ namespace AlroVik{
         /// </summary>
         void goGo(Object stateInfo){
             try{
+                // A step queued before Stop is dropped.
+                if (!timerDefined){
+                    return;
+                }
+                if (InvokeRequired){
+                    BeginInvoke(new System.Threading.TimerCallback(goGo), stateInfo);
+                    return;
+                }
                 playTick = playTick + 1;
                 // The loop wraps only when playTick exactly equals the marker offset, and only
                 // while the marker is shown.
-                if((playTick == (lblLoop.Left - baseTick)) && (lblLoop.Visible)){
+                if((playTick == (lblLoop.Left - baseTick + trackPosition)) && (lblLoop.Visible)){
                     playTick = 0;
                     cleanBack();
                 }
                 for (int a = 0; a < globalSettings.inActionPlays; a++)
                 {
-                    if ((layOut.getTick(a) == (playTick - trackPosition)))
+                    if ((layOut.getTick(a) == playTick))
                     {
                         dsInterface.play(layOut.getSample(a));
                     }
                 }
                 drawPlayOnly();
             }catch(System.Exception error){
+                // Playback stops, so the error is shown once.
+                cmbStop_Click(this, EventArgs.Empty);
                 MessageBox.Show("Exception within firing event - " + error.ToString());
             }
         }
@@ -623,6 +633,10 @@ namespace AlroVik{
                     panelLeft.BringToFront();
 					panelRight.BringToFront();
                 }else{
+                    // A reload still takes its index, so the labels after it stay aligned.
+                    if (reLoad){
+                        globalSettings.reloadPlays++;
+                    }
                     int temp = sample + 1;
                     System.Windows.Forms.MessageBox.Show("There has been an error while trying to add sample " + temp.ToString()
                         + ". Please check that the sample is loaded before trying again.", "Sample Create Error");
@@ -634,7 +648,10 @@ namespace AlroVik{
             for(int a = 0; a < layOut.getSavedPositions(); a++){
                 // This is the inverse of the conversion in labels_MouseMove, applied after the
                 // slider scrolls.
-                labels[a].Left = layOut.getTick(a) + baseTick - trackPosition;
+                // Blocks whose sample is on no row have no label.
+                if (labels[a] != null){
+                    labels[a].Left = layOut.getTick(a) + baseTick - trackPosition;
+                }
             }
         }
 
@@ -707,6 +724,13 @@ namespace AlroVik{
                 Point endPoint = new Point(a, 269);
                 graphButton.DrawLine(whitepen, startPoint, endPoint);
             }
+            redstyle.Dispose();
+            fillredstyle.Dispose();
+            blackPen.Dispose();
+            fillDrawStyle.Dispose();
+            whitepen.Dispose();
+            fillStyle.Dispose();
+            graphButton.Dispose();
         }
 
         public void cleanBack(){
@@ -718,6 +742,9 @@ namespace AlroVik{
             // are redrawn.
             Rectangle blackFill = new Rectangle(70, 30, 900, 270);
             graphButton.FillRectangle(fillDrawStyle, blackFill);
+            blackPen.Dispose();
+            fillDrawStyle.Dispose();
+            graphButton.Dispose();
         }
 
         private void frmLaydown_Paint(object sender, System.Windows.Forms.PaintEventArgs e){
@@ -826,7 +853,7 @@ namespace AlroVik{
                 if (e.X - baseTick < 0){
                     playTick = 0;
                 }else{
-                    playTick = e.X - baseTick;
+                    playTick = e.X - baseTick + trackPosition;
                 }
                 this.Refresh();
             }
@@ -837,7 +864,7 @@ namespace AlroVik{
                 if (e.X - baseTick < 0){
                     playTick = 0;
                 }else{
-                    playTick = e.X - baseTick;
+                    playTick = e.X - baseTick + trackPosition;
                 }
                 this.Refresh();
             }
@@ -876,6 +903,9 @@ namespace AlroVik{
             Point redStartPoint = new Point(baseTick - trackPosition + playTick, 30);
             Point redEndPoint = new Point(baseTick - trackPosition + playTick, 270);
             graphButton.DrawLine(redstyle, redStartPoint, redEndPoint);
+            redstyle.Dispose();
+            fillredstyle.Dispose();
+            graphButton.Dispose();
         }
 
         private void cmbSetLoop_Click(object sender, System.EventArgs e){
@@ -955,7 +985,7 @@ namespace AlroVik{
                     int sample = layOut.getSample(a);
                     // Only samples in the five visible rows get a label. sample - scrollPosition
                     // is 0..4, which picks the row's top offset.
-                    addPlay(sample, layOut.rowOffest[(sample - scrollPosition)], baseTick + layOut.getTick(a), true);
+                    addPlay(sample, layOut.rowOffest[(sample - scrollPosition)], baseTick + layOut.getTick(a) - trackPosition, true);
                 }else{
                     globalSettings.reloadPlays++;
                 }

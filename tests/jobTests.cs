@@ -380,9 +380,22 @@ namespace AlroVik.Tests
 			raise(form, "MouseClick", mouse(MouseButtons.Left, 195, 100));
 			find<Button>(form, "cmbPlay").PerformClick();
 			Assert.False(played(11));
+			// The head moves on the form's own thread.
+			int started = playTick(form);
+			Thread.Sleep(300);
+			Assert.Equal(started, playTick(form));
 			pump(1500);
 			Assert.True(played(11));
 			Assert.True(playTick(form) > 140);
+			find<Button>(form, "cmbStop").PerformClick();
+			// With the timeline scrolled, a block just after the clicked head plays as soon.
+			scrollRows(form, load(18));
+			find<TrackBar>(form, "trkPosition").Value = 50;
+			addBlock(form);
+			raise(form, "MouseClick", mouse(MouseButtons.Left, 195, 100));
+			find<Button>(form, "cmbPlay").PerformClick();
+			pump(1000);
+			Assert.True(played(18));
 			find<Button>(form, "cmbStop").PerformClick();
 			form.Close();
 		}
@@ -507,6 +520,10 @@ namespace AlroVik.Tests
 			Assert.Empty(form.Controls.Find("play" + index, true));
 			scrollRows(form, slot);
 			Assert.Equal(new System.Drawing.Point(200, 32), block(form, index).Location);
+			find<TrackBar>(form, "trkPosition").Value = 50;
+			scrollRows(form, slot + 1);
+			scrollRows(form, slot);
+			Assert.Equal(150, block(form, index).Left);
 			form.Close();
 		}
 

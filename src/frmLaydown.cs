@@ -19,7 +19,7 @@ namespace AlroVik{
         /// The timeline position is Left - baseTick + trackPosition.
         /// </summary>
         private int baseTick = 70;
-        private int[] initalClickX;
+        private int[] initialClickX;
         private int currentTick;
         private int playTick;
         private bool timerDefined;
@@ -28,7 +28,7 @@ namespace AlroVik{
         private System.Threading.Timer stateTimer;
         private int duration;
         private int tick;
-        private int sampleMenu;
+        private int popUpPlay;
         private int trackPosition;
         private int scrollPosition;
         private int loopPrePosition; 
@@ -456,7 +456,7 @@ namespace AlroVik{
 
 			// The arrays are created in Load, so the handlers that index them must not run before
 			// it.
-			initalClickX = new int[maxNumOfPlays];
+			initialClickX = new int[maxNumOfPlays];
 			labels = new Label[maxNumOfPlays];
 
             duration = Int32.Parse(txtSeconds.Text);
@@ -473,7 +473,7 @@ namespace AlroVik{
                 if ((sender).Equals(labels[a])){
                     // The grab offset is stored per label, so a drag moves the block by the
                     // pointer's change rather than jumping to it.
-                    initalClickX[a] = e.X;
+                    initialClickX[a] = e.X;
                     labels[a].BringToFront();
                 }
             }
@@ -492,8 +492,8 @@ namespace AlroVik{
 						
                         // A block cannot be dragged left of the timeline origin. It stops at
                         // baseTick.
-                        if((labels[a].Left + e.X - initalClickX[a]) >= baseTick){
-                            labels[a].Left = labels[a].Left + e.X - initalClickX[a];
+                        if((labels[a].Left + e.X - initialClickX[a]) >= baseTick){
+                            labels[a].Left = labels[a].Left + e.X - initialClickX[a];
                         }else{
 							labels[a].Left = baseTick;
                         }
@@ -511,7 +511,7 @@ namespace AlroVik{
                         panelPopUp.Visible = true;
                         // The block index is remembered so Settings can open the properties of
                         // that block's sample.
-                        sampleMenu = a;
+                        popUpPlay = a;
 						
                     }
                 }
@@ -534,14 +534,14 @@ namespace AlroVik{
                 }
             }
             this.Refresh();
-            acurateTime();
+            startTimer();
         }
 
-        void acurateTime(){
-            timerDelegate = new System.Threading.TimerCallback(goGo);
+        void startTimer(){
+            timerDelegate = new System.Threading.TimerCallback(playStep);
             // The due time of 0 makes the first callback fire at once. Then it fires every tick
             // milliseconds, and each callback advances the play head by one pixel. Callbacks run
-            // on a thread-pool thread, and goGo hands each step on to the form's thread.
+            // on a thread-pool thread, and playStep hands each step on to the form's thread.
             stateTimer = new System.Threading.Timer(timerDelegate, autoEvent, 0, tick);
             timerDefined = true;
 
@@ -551,14 +551,14 @@ namespace AlroVik{
         /// playTick is incremented before matching. For this reason Play and Reset trigger the
         /// blocks at the starting position themselves.
         /// </summary>
-        void goGo(Object stateInfo){
+        void playStep(Object stateInfo){
             try{
                 // A step queued before Stop is dropped.
                 if (!timerDefined){
                     return;
                 }
                 if (InvokeRequired){
-                    BeginInvoke(new System.Threading.TimerCallback(goGo), stateInfo);
+                    BeginInvoke(new System.Threading.TimerCallback(playStep), stateInfo);
                     return;
                 }
                 playTick = playTick + 1;
@@ -700,20 +700,20 @@ namespace AlroVik{
         }
 
         public void redrawMarks(){
-            System.Drawing.Graphics graphButton;
-            graphButton = CreateGraphics();
+            System.Drawing.Graphics graphics;
+            graphics = CreateGraphics();
 
             System.Drawing.SolidBrush fillredstyle = new System.Drawing.SolidBrush(System.Drawing.Color.Red);
             System.Drawing.Pen redstyle = new System.Drawing.Pen(fillredstyle, 2);
             Point redStartPoint = new Point(baseTick - trackPosition + playTick,30);
             Point redEndPoint = new Point(baseTick - trackPosition + playTick,270);
-            graphButton.DrawLine(redstyle, redStartPoint, redEndPoint);
+            graphics.DrawLine(redstyle, redStartPoint, redEndPoint);
 
             System.Drawing.SolidBrush fillDrawStyle = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
             System.Drawing.Pen blackPen = new System.Drawing.Pen(fillDrawStyle, 2);
             Point hideStartPoint = new Point(baseTick + playTick - trackPosition - 2, 30);
             Point hideEndPoint = new Point(baseTick + playTick - trackPosition - 2, 270);
-            graphButton.DrawLine(blackPen, hideStartPoint, hideEndPoint);
+            graphics.DrawLine(blackPen, hideStartPoint, hideEndPoint);
 
             System.Drawing.SolidBrush fillStyle = new System.Drawing.SolidBrush(System.Drawing.Color.White);
             System.Drawing.Pen whitepen = new System.Drawing.Pen(fillStyle, 1);
@@ -722,7 +722,7 @@ namespace AlroVik{
             for (int a = baseTick - trackPosition; a < (duration*tick) + baseTick; a=a+tick){
                 Point startPoint = new Point(a, 30);
                 Point endPoint = new Point(a, 269);
-                graphButton.DrawLine(whitepen, startPoint, endPoint);
+                graphics.DrawLine(whitepen, startPoint, endPoint);
             }
             redstyle.Dispose();
             fillredstyle.Dispose();
@@ -730,21 +730,21 @@ namespace AlroVik{
             fillDrawStyle.Dispose();
             whitepen.Dispose();
             fillStyle.Dispose();
-            graphButton.Dispose();
+            graphics.Dispose();
         }
 
         public void cleanBack(){
-            System.Drawing.Graphics graphButton;
-            graphButton = CreateGraphics();
+            System.Drawing.Graphics graphics;
+            graphics = CreateGraphics();
             System.Drawing.SolidBrush fillDrawStyle = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
             System.Drawing.Pen blackPen = new System.Drawing.Pen(fillDrawStyle, 2);
             // This blanks the whole track area right of the sample buttons before marks and blocks
             // are redrawn.
             Rectangle blackFill = new Rectangle(70, 30, 900, 270);
-            graphButton.FillRectangle(fillDrawStyle, blackFill);
+            graphics.FillRectangle(fillDrawStyle, blackFill);
             blackPen.Dispose();
             fillDrawStyle.Dispose();
-            graphButton.Dispose();
+            graphics.Dispose();
         }
 
         private void frmLaydown_Paint(object sender, System.Windows.Forms.PaintEventArgs e){
@@ -801,7 +801,7 @@ namespace AlroVik{
 
 		private void cmbSettings_Click(object sender, System.EventArgs e){
 			frmProperties frmSettings;
-			frmSettings = new frmProperties(layOut.getSample(sampleMenu));
+			frmSettings = new frmProperties(layOut.getSample(popUpPlay));
 			frmSettings.Visible = true;
 			frmSettings.Activate();
 			clearPopUp();
@@ -895,17 +895,17 @@ namespace AlroVik{
         }
 
         private void drawPlayOnly(){
-            System.Drawing.Graphics graphButton;
-            graphButton = CreateGraphics();
+            System.Drawing.Graphics graphics;
+            graphics = CreateGraphics();
 
             System.Drawing.SolidBrush fillredstyle = new System.Drawing.SolidBrush(System.Drawing.Color.Red);
             System.Drawing.Pen redstyle = new System.Drawing.Pen(fillredstyle, 2);
             Point redStartPoint = new Point(baseTick - trackPosition + playTick, 30);
             Point redEndPoint = new Point(baseTick - trackPosition + playTick, 270);
-            graphButton.DrawLine(redstyle, redStartPoint, redEndPoint);
+            graphics.DrawLine(redstyle, redStartPoint, redEndPoint);
             redstyle.Dispose();
             fillredstyle.Dispose();
-            graphButton.Dispose();
+            graphics.Dispose();
         }
 
         private void cmbSetLoop_Click(object sender, System.EventArgs e){
@@ -985,7 +985,7 @@ namespace AlroVik{
                     int sample = layOut.getSample(a);
                     // Only samples in the five visible rows get a label. sample - scrollPosition
                     // is 0..4, which picks the row's top offset.
-                    addPlay(sample, layOut.rowOffest[(sample - scrollPosition)], baseTick + layOut.getTick(a) - trackPosition, true);
+                    addPlay(sample, layOut.rowOffset[(sample - scrollPosition)], baseTick + layOut.getTick(a) - trackPosition, true);
                 }else{
                     globalSettings.reloadPlays++;
                 }

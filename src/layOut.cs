@@ -8,7 +8,7 @@ namespace AlroVik{
 	public class layOut{
 		private static int maxNumOfPlays = 5000;
 		// Row tops of the five tracks.
-		public static int[] rowOffest = {32, 80, 128, 176, 224};
+		public static int[] rowOffset = {32, 80, 128, 176, 224};
 		private static int[] samples = new int[maxNumOfPlays];
 		private static int[] ticks = new int[maxNumOfPlays];
 		private static int savedPositions = 0;

@@ -637,8 +637,7 @@ namespace AlroVik{
                     if (reLoad){
                         globalSettings.reloadPlays++;
                     }
-                    int temp = sample + 1;
-                    System.Windows.Forms.MessageBox.Show("There has been an error while trying to add sample " + temp.ToString()
+                    System.Windows.Forms.MessageBox.Show("There has been an error while trying to add sample " + (sample + 1).ToString()
                         + ". Please check that the sample is loaded before trying again.", "Sample Create Error");
                 }
             }
@@ -656,26 +655,25 @@ namespace AlroVik{
         }
 
         private void cmbSample1_Click(object sender, System.EventArgs e){
-            // Row n plays sampleScroll.Value + n - 1. Tops 32, 80, 128, 176 and 224 match the
-            // track panels, and new blocks start at x 200.
-            addPlay(sampleScroll.Value, 32, 200,false);
+            // Row n plays sampleScroll.Value + n - 1 at the top of its track panel, and new blocks
+            // start at x 200.
+            addPlay(sampleScroll.Value, layOut.rowOffset[0], 200,false);
         }
 
         private void cmbSample2_Click(object sender, System.EventArgs e){
-            addPlay(sampleScroll.Value + 1, 80, 200, false);
+            addPlay(sampleScroll.Value + 1, layOut.rowOffset[1], 200, false);
         }
 
         private void cmbSample3_Click(object sender, System.EventArgs e){
-            addPlay(sampleScroll.Value + 2, 128, 200, false);
+            addPlay(sampleScroll.Value + 2, layOut.rowOffset[2], 200, false);
         }
 
         private void cmbSample4_Click(object sender, System.EventArgs e){
-            addPlay(sampleScroll.Value + 3, 176, 200, false);
+            addPlay(sampleScroll.Value + 3, layOut.rowOffset[3], 200, false);
         }
 
         private void cmbSample5_Click(object sender, System.EventArgs e){
-            int sample = sampleScroll.Value + 4;
-            addPlay(sample, 224, 200, false);
+            addPlay(sampleScroll.Value + 4, layOut.rowOffset[4], 200, false);
         }
 
         private void trkPosition_ValueChanged(object sender, System.EventArgs e){
@@ -737,12 +735,10 @@ namespace AlroVik{
             System.Drawing.Graphics graphics;
             graphics = CreateGraphics();
             System.Drawing.SolidBrush fillDrawStyle = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
-            System.Drawing.Pen blackPen = new System.Drawing.Pen(fillDrawStyle, 2);
             // This blanks the whole track area right of the sample buttons before marks and blocks
             // are redrawn.
-            Rectangle blackFill = new Rectangle(70, 30, 900, 270);
+            Rectangle blackFill = new Rectangle(baseTick, 30, 900, 270);
             graphics.FillRectangle(fillDrawStyle, blackFill);
-            blackPen.Dispose();
             fillDrawStyle.Dispose();
             graphics.Dispose();
         }
@@ -825,15 +821,15 @@ namespace AlroVik{
                     if(cmbSample1.Text == compareCMB.ToString()){
                         // The recorded block goes at the play head on the row whose caption shows
                         // this 1-based sample number.
-                        addPlay(sample, 32, playTick - trackPosition + baseTick, false);
+                        addPlay(sample, layOut.rowOffset[0], playTick - trackPosition + baseTick, false);
                     }else if(cmbSample2.Text == compareCMB.ToString()){
-                        addPlay(sample, 80, playTick - trackPosition + baseTick, false);
+                        addPlay(sample, layOut.rowOffset[1], playTick - trackPosition + baseTick, false);
                     }else if(cmbSample3.Text == compareCMB.ToString()){
-                        addPlay(sample, 128, playTick - trackPosition + baseTick, false);
+                        addPlay(sample, layOut.rowOffset[2], playTick - trackPosition + baseTick, false);
                     }else if(cmbSample4.Text == compareCMB.ToString()){
-                        addPlay(sample, 176, playTick - trackPosition + baseTick, false);
+                        addPlay(sample, layOut.rowOffset[3], playTick - trackPosition + baseTick, false);
                     }else if(cmbSample5.Text == compareCMB.ToString()){
-                        addPlay(sample, 224, playTick - trackPosition + baseTick, false);
+                        addPlay(sample, layOut.rowOffset[4], playTick - trackPosition + baseTick, false);
                     }else{
                         // If the sample is on no visible row, the top of 500 places it below the
                         // 314-pixel client area.
@@ -953,17 +949,11 @@ namespace AlroVik{
         private void scrollSamples(){
             if(scrollPosition != sampleScroll.Value){
                 scrollPosition = sampleScroll.Value;
-                int temp = 0;
-                temp = sampleScroll.Value + 1;
-                cmbSample1.Text = temp.ToString();
-                temp = sampleScroll.Value + 2;
-                cmbSample2.Text = temp.ToString();
-                temp = sampleScroll.Value + 3;
-                cmbSample3.Text = temp.ToString();
-                temp = sampleScroll.Value + 4;
-                cmbSample4.Text = temp.ToString();
-                temp = sampleScroll.Value + 5;
-                cmbSample5.Text = temp.ToString();
+                cmbSample1.Text = (sampleScroll.Value + 1).ToString();
+                cmbSample2.Text = (sampleScroll.Value + 2).ToString();
+                cmbSample3.Text = (sampleScroll.Value + 3).ToString();
+                cmbSample4.Text = (sampleScroll.Value + 4).ToString();
+                cmbSample5.Text = (sampleScroll.Value + 5).ToString();
 
                 // Every old block is disposed before the visible ones are rebuilt from layOut.
                 for(int a = 0; a < globalSettings.inActionPlays; a++){

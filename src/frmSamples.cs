@@ -539,7 +539,7 @@ namespace AlroVik
 			this.cmbAdd.TabIndex = 10;
 			this.cmbAdd.Text = "Add Sample";
 			this.cmbAdd.UseVisualStyleBackColor = false;
-			this.cmbAdd.Click += new System.EventHandler(this.cmbOpen_Click);
+			this.cmbAdd.Click += new System.EventHandler(this.cmbAdd_Click);
 			// 
 			// loadSamples
 			// 
@@ -616,7 +616,7 @@ namespace AlroVik
 		{
 		}
 
-		private void cmbOpen_Click(object sender, System.EventArgs e) //loads sample
+		private void cmbAdd_Click(object sender, System.EventArgs e) //loads sample
 		{
 			if(DialogResult.OK == loadSamples.ShowDialog())
 				loadSample(loadSamples.FileName.ToString());
@@ -833,7 +833,7 @@ namespace AlroVik
 		{
 			if (DialogResult.OK == loadSetup.ShowDialog())
 			{
-				string ls = "";
+				string location = "";
 				// A name that does not exist is created as an empty file. Reading it then throws
 				// inside the try, and nothing loads.
 				System.IO.FileStream fs = new System.IO.FileStream(loadSetup.FileName.ToString(), System.IO.FileMode.OpenOrCreate); //loads a file stream
@@ -855,13 +855,13 @@ namespace AlroVik
 								xmlIn.ReadStartElement("sample");
 								// Consumes <Location> and its end tag, leaving the reader on
 								// </sample>.
-								ls = xmlIn.ReadElementContentAsString();
+								location = xmlIn.ReadElementContentAsString();
 								xmlIn.ReadEndElement(); //back to start to read <ID on next loop
 									// Empty locations are skipped, so the gaps in a saved setup
 									// close up on reload.
-									if(ls != "")
+									if(location != "")
 									{
-										loadSample(ls);
+										loadSample(location);
 									}
 							}
 				}
@@ -875,7 +875,7 @@ namespace AlroVik
 		{
 			//this searches for the next empty sample space, loads the file in, checks if it has errored, if not it adds it to the list, if it did it shows an error
 			string error = "";
-			int errorcnter = 0;
+			int sampleNumber = 0;
 			for(int fIndexCntr = 0; fIndexCntr < 256; fIndexCntr++) 
 			{
 				// The first slot holding an empty string gets the file.
@@ -888,9 +888,9 @@ namespace AlroVik
 					if (error != "") 
 					{
 						// One-based, to match the numbers in the row labels.
-						errorcnter = fIndexCntr + 1;
+						sampleNumber = fIndexCntr + 1;
 						dsInterface.sampleLocations[fIndexCntr] = "";
-						MessageBox.Show("There was an error loading sample number " + errorcnter.ToString() + ", this sample has not been loaded and can not be played. There are a few reasons this can occur: The samples format may be invalid, it may be to small, etc. Please refer to the website for more information. http://www.sample-player.example :: Direct sound error message follows - "+ error,"Sample "+ errorcnter.ToString() +" was not loaded ::");
+						MessageBox.Show("There was an error loading sample number " + sampleNumber.ToString() + ", this sample has not been loaded and can not be played. There are a few reasons this can occur: The samples format may be invalid, it may be to small, etc. Please refer to the website for more information. http://www.sample-player.example :: Direct sound error message follows - "+ error,"Sample "+ sampleNumber.ToString() +" was not loaded ::");
 					}
 					else
 					{

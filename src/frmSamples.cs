@@ -619,7 +619,7 @@ namespace AlroVik
 		private void cmbAdd_Click(object sender, System.EventArgs e) //loads sample
 		{
 			if(DialogResult.OK == loadSamples.ShowDialog())
-				loadSample(loadSamples.FileName.ToString());
+				loadSample(loadSamples.FileName);
 		}
 
 		private void sampleScroll_Scroll(object sender, System.Windows.Forms.ScrollEventArgs e)
@@ -629,14 +629,11 @@ namespace AlroVik
 		private void sampleScroll_ValueChanged(object sender, System.EventArgs e)
 		{
 			//sets up the samples box - show what sample is in what available space
-			int holder = sampleScroll.Value - 1;
 			// Row k (1 to 10) shows slot index Value + k - 1 and labels it Value + k, counting
 			// from one. With Value 5, row 1 shows sampleLocations[5] as "6" and row 10 shows
 			// sampleLocations[14] as "15".
-			int holder2 = 0;
-			holder2 = holder + 2; //1
-			lblNo1.Text = holder2.ToString();
-			txtLocation1.Text = dsInterface.sampleLocations[holder + 1];
+			lblNo1.Text = (sampleScroll.Value + 1).ToString();
+			txtLocation1.Text = dsInterface.sampleLocations[sampleScroll.Value];
 			// An empty path marks a free slot, so its Settings button is hidden. loadSample uses
 			// the same empty-string rule to find free slots.
 			if(txtLocation1.Text == "")
@@ -644,73 +641,64 @@ namespace AlroVik
 			else
 				cmbSettings1.Visible = true;
 
-			holder2 = holder + 3; //2
-			lblNo2.Text = holder2.ToString();
-			txtLocation2.Text = dsInterface.sampleLocations[holder + 2];
+			lblNo2.Text = (sampleScroll.Value + 2).ToString();
+			txtLocation2.Text = dsInterface.sampleLocations[sampleScroll.Value + 1];
 			if(txtLocation2.Text == "")
 				cmbSettings2.Visible = false; 
 			else
 				cmbSettings2.Visible = true;
 
-			holder2 = holder + 4; //3
-			lblNo3.Text = holder2.ToString();
-			txtLocation3.Text = dsInterface.sampleLocations[holder + 3];
+			lblNo3.Text = (sampleScroll.Value + 3).ToString();
+			txtLocation3.Text = dsInterface.sampleLocations[sampleScroll.Value + 2];
 			if(txtLocation3.Text == "")
 				cmbSettings3.Visible = false; 
 			else
 				cmbSettings3.Visible = true;
 
-			holder2 = holder + 5; //4
-			lblNo4.Text = holder2.ToString();
-			txtLocation4.Text = dsInterface.sampleLocations[holder + 4];
+			lblNo4.Text = (sampleScroll.Value + 4).ToString();
+			txtLocation4.Text = dsInterface.sampleLocations[sampleScroll.Value + 3];
 			if(txtLocation4.Text == "")
 				cmbSettings4.Visible = false; 
 			else
 				cmbSettings4.Visible = true;
 
-			holder2 = holder + 6; //5
-			lblNo5.Text = holder2.ToString();
-			txtLocation5.Text = dsInterface.sampleLocations[holder + 5];
+			lblNo5.Text = (sampleScroll.Value + 5).ToString();
+			txtLocation5.Text = dsInterface.sampleLocations[sampleScroll.Value + 4];
 			if(txtLocation5.Text == "")
 				cmbSettings5.Visible = false; 
 			else
 				cmbSettings5.Visible = true;
 
-			holder2 = holder + 7; //6
-			lblNo6.Text = holder2.ToString();
-			txtLocation6.Text = dsInterface.sampleLocations[holder + 6];
+			lblNo6.Text = (sampleScroll.Value + 6).ToString();
+			txtLocation6.Text = dsInterface.sampleLocations[sampleScroll.Value + 5];
 			if(txtLocation6.Text == "")
 				cmbSettings6.Visible = false; 
 			else
 				cmbSettings6.Visible = true;
 
-			holder2 = holder + 8; //7
-			lblNo7.Text = holder2.ToString();
-			txtLocation7.Text = dsInterface.sampleLocations[holder + 7];
+			lblNo7.Text = (sampleScroll.Value + 7).ToString();
+			txtLocation7.Text = dsInterface.sampleLocations[sampleScroll.Value + 6];
 			if(txtLocation7.Text == "")
 				cmbSettings7.Visible = false; 
 			else
 				cmbSettings7.Visible = true;
 
-			holder2 = holder + 9; //8
-			lblNo8.Text = holder2.ToString();
-			txtLocation8.Text = dsInterface.sampleLocations[holder + 8];
+			lblNo8.Text = (sampleScroll.Value + 8).ToString();
+			txtLocation8.Text = dsInterface.sampleLocations[sampleScroll.Value + 7];
 			if(txtLocation8.Text == "")
 				cmbSettings8.Visible = false; 
 			else
 				cmbSettings8.Visible = true;
 
-			holder2 = holder + 10; //9
-			lblNo9.Text = holder2.ToString();
-			txtLocation9.Text = dsInterface.sampleLocations[holder + 9];
+			lblNo9.Text = (sampleScroll.Value + 9).ToString();
+			txtLocation9.Text = dsInterface.sampleLocations[sampleScroll.Value + 8];
 			if(txtLocation9.Text == "")
 				cmbSettings9.Visible = false; 
 			else
 				cmbSettings9.Visible = true;
 
-			holder2 = holder + 11; //10
-			lblNo10.Text = holder2.ToString();
-			txtLocation10.Text = dsInterface.sampleLocations[holder + 10];
+			lblNo10.Text = (sampleScroll.Value + 10).ToString();
+			txtLocation10.Text = dsInterface.sampleLocations[sampleScroll.Value + 9];
 			if(txtLocation10.Text == "")
 				cmbSettings10.Visible = false; 
 			else
@@ -800,7 +788,7 @@ namespace AlroVik
 		{
 			if (DialogResult.OK == saveSetup.ShowDialog())
 			{
-				System.Xml.XmlTextWriter fXML = new System.Xml.XmlTextWriter(saveSetup.FileName.ToString(),System.Text.Encoding.UTF8);
+				System.Xml.XmlTextWriter fXML = new System.Xml.XmlTextWriter(saveSetup.FileName,System.Text.Encoding.UTF8);
 				try
 				{  //XML structure
 					fXML.WriteStartDocument(); //start
@@ -821,7 +809,7 @@ namespace AlroVik
 				}
 				catch(Exception q)
 				{
-					MessageBox.Show(q.Message.ToString()); //VERY simple error handling
+					MessageBox.Show(q.Message); //VERY simple error handling
 				}
 				// Close runs after an error too, so the file is released, though the document may
 				// then stop part way through.
@@ -836,7 +824,7 @@ namespace AlroVik
 				string location = "";
 				// A name that does not exist is created as an empty file. Reading it then throws
 				// inside the try, and nothing loads.
-				System.IO.FileStream fs = new System.IO.FileStream(loadSetup.FileName.ToString(), System.IO.FileMode.OpenOrCreate); //loads a file stream
+				System.IO.FileStream fs = new System.IO.FileStream(loadSetup.FileName, System.IO.FileMode.OpenOrCreate); //loads a file stream
 				System.Xml.XmlTextReader xmlIn = new System.Xml.XmlTextReader(fs);
 				// A file with a DTD throws here, and the empty catch ends the load silently.
 				xmlIn.DtdProcessing = System.Xml.DtdProcessing.Prohibit;

@@ -28,8 +28,7 @@ namespace AlroVik
 			//
 			InitializeComponent();
 			this.sample = sample;
-			int number = sample + 1;
-			lblSample.Text = "Sample " + number.ToString();
+			lblSample.Text = "Sample " + (sample + 1).ToString();
 			txtLocation.Text = dsInterface.sampleLocations[sample];
 		}
 
